@@ -1,0 +1,10 @@
+namespace FreeForm.Core.Services
+{
+	public interface IRecoverService
+	{
+		/// <summary>
+		/// Rewrites the service map; false when it could not be written.
+		/// </summary>
+		bool Recover();
+	}
+}
