@@ -57,10 +57,12 @@ namespace FreeForm
 
 		private static void ShowLogo()
 		{
+			TextLogo();
 		}
 
 		private static void InitializeSchema()
 		{
+			Application.EnableVisualStyles();
 		}
 
 		private static void StartApplication()

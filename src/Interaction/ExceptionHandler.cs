@@ -32,7 +32,7 @@ namespace FreeForm.Interaction
             dialog.Report = builder.Generate(eargs.Exception);
             dialog.ShowDialog();
 
-            ExecutionContext.HasErrors = true;
+            ExecutionContext.HasErrors = 1;
             // Exit closes the forms and returns, so the mail and restart below still run in this
             // process.
             Application.Exit();

@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
-using FreeForm.Core.Binding;
 using FreeForm.Core.ApplicationModel;
 using FreeForm.Core.Services;
 
