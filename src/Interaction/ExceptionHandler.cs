@@ -14,14 +14,16 @@ namespace FreeForm.Interaction
 
         /// <summary>
         /// Handler for Application.ThreadException. A SafeModeException shows only the safe-mode
-        /// dialog; no report is built, nothing is flagged and the program does not exit.
+        /// dialog; no report is built, nothing is flagged and the program exits only when the
+        /// dialog asks for it.
         /// </summary>
         public static void ProcessException(object sender, System.Threading.ThreadExceptionEventArgs eargs)
         {
             if (eargs.Exception is SafeModeException)
             {
                 SafeModeDialog safeDialog = new SafeModeDialog();
-                safeDialog.ShowDialog();
+                if (safeDialog.ShowDialog() == DialogResult.Abort)
+                    Application.Exit();
 
                 return;
             }

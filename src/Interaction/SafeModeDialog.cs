@@ -300,8 +300,8 @@ namespace FreeForm.Interaction
                 return;
             }
 
-            // Exit returns, so the new "-nologo" process starts while this one is still closing.
-            Application.Exit();
+            // Closing returns, so the new "-nologo" process starts while this one is still closing.
+            DialogResult = DialogResult.Abort;
 
             // Restart core
             Process.Start(
@@ -311,7 +311,7 @@ namespace FreeForm.Interaction
 
         private void exit_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            DialogResult = DialogResult.Abort;
         }
 
         private void accept_Click(object sender, EventArgs e)
