@@ -26,12 +26,21 @@ namespace FreeForm
 			}
 
 			// Recovery happens before help and loading, so a repaired map is read by the same run.
-			if (StartupData.Instance.Recover && !RecoverApplication())
-				return 1;
+			if (StartupData.Instance.Recover)
+			{
+				console = new WinConsole();
+				if (!RecoverApplication())
+					return 1;
+			}
 
 			// Help exits with 0 without loading services.
 			if (StartupData.Instance.ShowHelp)
+			{
+				// After -recover the console already exists; a second one is not opened.
+				if (console == null)
+					console = new WinConsole();
 				return StandardHelp();
+			}
 
 			if (!StartupData.Instance.NoLogo)
 				ShowLogo();
@@ -75,8 +84,6 @@ namespace FreeForm
 
 		private static bool RecoverApplication()
 		{
-			// No console is allocated on this path, so this output appears only if one is already
-			// attached.
 			Console.WriteLine("Recovering application...");
 
 			RecoverService recover = new RecoverService();
