@@ -82,6 +82,33 @@ namespace FreeForm.Tests
 			Assert.AreNotSame(before, after);
 		}
 
+		public class ThrowingService : FreeForm.Core.ApplicationModel.Service
+		{
+			public ThrowingService()
+			{
+				throw new InvalidOperationException();
+			}
+		}
+
+		private static string LoadFailure(string type)
+		{
+			string service;
+			Assert.IsFalse(Load(TestEnvironment.Map(TestEnvironment.Entry(type, MainFormBase), "", ""), out service));
+			return service;
+		}
+
+		[Test]
+		public void AnEntryThatCannotBeCreatedIsReportedWithItsTrace()
+		{
+			// No public parameterless constructor, not a service, a constructor that throws.
+			StringAssert.Contains("Exception=System.MissingMethodException",
+				LoadFailure("FreeForm.Internals.ServiceData, FreeForm"));
+			StringAssert.Contains("Exception=System.InvalidCastException", LoadFailure("System.Object, mscorlib"));
+			StringAssert.Contains("Type=FreeForm.Tests.ServiceLoaderTests+ThrowingService, Exception="
+				+ "System.Reflection.TargetInvocationException",
+				LoadFailure("FreeForm.Tests.ServiceLoaderTests+ThrowingService, FreeForm.Tests"));
+		}
+
 		[Test]
 		public void TheShippedMapOpensTheMainFormWithTheNamedFile()
 		{

@@ -129,6 +129,10 @@ namespace FreeForm.Internals
 				{
 					return FailLoad(sData, e);
 				}
+				catch (Exception e)
+				{
+					return FailLoad(sData, e);
+				}
 			}
 
 			return true;
