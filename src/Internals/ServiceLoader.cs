@@ -60,9 +60,8 @@ namespace FreeForm.Internals
 
 			string __data = string.Empty;
 
-			// Opened relative to the current directory, while recovery writes beside the
-			// executable.
-			using (StreamReader _stream = File.OpenText("ServiceMap.xml"))
+			// Opened beside the executable, where recovery writes it.
+			using (StreamReader _stream = File.OpenText(AssemblyData.Instance.ExecutablePath + "ServiceMap.xml"))
 			{
 				__data = _stream.ReadToEnd();
 			}
