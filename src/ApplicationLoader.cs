@@ -47,16 +47,16 @@ namespace FreeForm
 
 			InitializeSchema();
 
-			string __service;
+			string service;
 
 			// The failure text names the failing entry and its exception type.
-			if (!ServiceLoader.Load(out __service))
+			if (!ServiceLoader.Load(out service))
 			{
 				// The console may already exist here; a second one is not opened.
 				if (console == null)
 					console = new WinConsole();
 
-				return ErrorLoadService(__service);
+				return ErrorLoadService(service);
 			}
 
 			StartApplication();			

@@ -58,15 +58,15 @@ namespace FreeForm.Internals
 			// Disables external entity and DTD resolution for the map.
 			_doc.XmlResolver = null;
 
-			string __data = string.Empty;
+			string data;
 
 			// Opened beside the executable, where recovery writes it.
 			using (StreamReader _stream = File.OpenText(AssemblyData.Instance.ExecutablePath + "ServiceMap.xml"))
 			{
-				__data = _stream.ReadToEnd();
+				data = _stream.ReadToEnd();
 			}
 
-			_doc.LoadXml(__data);
+			_doc.LoadXml(data);
 
 			// A missing section yields a null node, and LoadServices would then throw.
 			safeServices = _doc.GetElementsByTagName("SafeServices")[0];
