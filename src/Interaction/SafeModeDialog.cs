@@ -278,8 +278,8 @@ namespace FreeForm.Interaction
 
             // Separator lines are fixed at y = 40 and y = 182 in client pixels. They do not follow
             // layout read from resources.
-            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 40, base.ClientSize.Width, 40);
-            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 182, base.ClientSize.Width, 182);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 40, ClientSize.Width, 40);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 182, ClientSize.Width, 182);
         }
 
         private void recover_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -37,7 +37,7 @@ namespace FreeForm.Internals
 
 		private string GetString()
 		{
-			using(StreamReader sr = new StreamReader(base.GetType().Assembly.GetManifestResourceStream("FreeForm.Controller.Definitions.ServiceMap.xml")))
+			using(StreamReader sr = new StreamReader(GetType().Assembly.GetManifestResourceStream("FreeForm.Controller.Definitions.ServiceMap.xml")))
 			{
 				return sr.ReadToEnd();
 			}

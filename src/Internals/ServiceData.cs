@@ -82,9 +82,9 @@ namespace FreeForm.Internals
 			// The assembly is the text after the first comma, keeping its leading space; a Type
 			// without a comma throws IndexOutOfRangeException.
 			return new ServiceData(
-				((XmlNode)n.Attributes["Type"]).Value.Split(',')[1],
-				((XmlNode)n.Attributes["Type"]).Value,
-				((XmlNode)n.Attributes["Base"]).Value
+				n.Attributes["Type"].Value.Split(',')[1],
+				n.Attributes["Type"].Value,
+				n.Attributes["Base"].Value
 				);
 		}
 
