@@ -1,7 +1,5 @@
 using System;
 
-using FreeForm.Internals;
-
 namespace FreeForm.Internals
 {
     /// <summary>
